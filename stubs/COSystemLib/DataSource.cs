@@ -69,9 +69,9 @@ namespace COSystemLib.Ado
                     {
                         string statement = statements[i];
                         string word = Regex.Match(statement, @"^\s*(\w*)").Groups[1].Value.ToLower();
-                        var result = new DataTable();
                         if (word == "" || word == "declare" || Regex.IsMatch(statement, @"^\s*(Begin|End)\s*$", Options))
                             continue;
+                        var result = new DataTable();
                         if (word == "if")
                         {
                             Command(connection, Regex.Replace(statement, @"^\s*IF", "Select", Options), vars, result);
