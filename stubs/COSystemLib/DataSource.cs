@@ -52,7 +52,6 @@ namespace COSystemLib.Ado
             using (var connection = new SqliteConnection("Data Source=" + Environment.GetEnvironmentVariable("COSYSTEMLIB_SQLITE")))
             {
                 connection.Open();
-                Command(connection, "Create Table If Not Exists sys_procedures (Name Text Primary Key, Body Text)", null, null);
                 foreach (string batch in Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                 {
                     var vars = new Dictionary<string, object>(list ?? new ParameterList(), StringComparer.OrdinalIgnoreCase);
@@ -61,6 +60,7 @@ namespace COSystemLib.Ado
                     {
                         vars["@Name"] = procedure.Groups[1].Value;
                         vars["@Body"] = procedure.Groups[2].Value;
+                        Command(connection, "Create Table If Not Exists sys_procedures (Name Text Primary Key, Body Text)", vars, null);
                         Command(connection, "Insert Or Replace Into sys_procedures Values (@Name,@Body)", vars, null);
                         continue;
                     }
@@ -68,7 +68,7 @@ namespace COSystemLib.Ado
                     for (int i = 0; i < statements.Count; i++)
                     {
                         string statement = statements[i];
-                        string word = Regex.Match(statement, @"^\s*(\w*)").Groups[1].Value.ToLower();
+                        string word = FirstWord(statement);
                         if (word == "" || word == "declare" || Regex.IsMatch(statement, @"^\s*(Begin|End)\s*$", Options))
                             continue;
                         var result = new DataTable();
@@ -105,7 +105,7 @@ namespace COSystemLib.Ado
             foreach (string line in batch.Split('\n'))
             {
                 string code = Literal.Replace(line, "''");
-                string word = Regex.Match(code, @"^\s*(\w*)").Groups[1].Value.ToLower();
+                string word = FirstWord(code);
                 bool insertColumns = Regex.IsMatch(statements.Last(), @"^\s*Insert\s+Into\s+\w+\s*\([^)]*\)\s*$", Options);
                 if (depth == 0 && Starts.Contains(word) && !(word == "select" && insertColumns))
                     statements.Add(line);
@@ -115,6 +115,8 @@ namespace COSystemLib.Ado
             }
             return statements;
         }
+
+        static string FirstWord(string sql) => Regex.Match(sql, @"^\s*(\w*)").Groups[1].Value.ToLower();
 
         /// <summary>Index of the last statement of the statement or Begin ... End block at i.</summary>
         static int Skip(List<string> statements, int i)
