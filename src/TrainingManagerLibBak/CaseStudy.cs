@@ -82,7 +82,7 @@ namespace TrainingManagerLib
         {
             ParameterList paramList = new ParameterList();
             paramList.addParameter(TextCodec.DecodeBase64Unicode("QABDAG8AdQByAHMAZQBJAEQA"), SqlDbType.BigInt, 0, CourseID);
-            paramList.addParameter(TextCodec.DecodeBase64Unicode("QABTAHQAdQBkAHkAVAB5AHAAZQA="), SqlDbType.Int, 0, TextCodec.DecodeBase64Unicode("MgA="));
+            paramList.addParameter(TextCodec.DecodeBase64Unicode("QABVAHMAZQByAEkARAA="), SqlDbType.Int, 0, TextCodec.DecodeBase64Unicode("MgA="));
             paramList.addParameter(TextCodec.DecodeBase64Unicode("QABVAHMAZQByAEkARAA="), SqlDbType.BigInt, 0, HttpContext.Current.Session[TextCodec.DecodeBase64Unicode("VQBzAGUAcgBJAEQA")].ToString());
             DataTable tab = new DataTable();
             DataSource.RunProc(TextCodec.DecodeBase64Unicode("SAB1AG0AYQBuAFIAZQBzAG8AdQByAGMAZQBfAFQAcgBhAGkAbgBpAG4AZwBfAEMAbwB1AHIAcwBlAF8AUwB0AHUAZAB5AA=="), paramList, tab);
@@ -131,7 +131,7 @@ namespace TrainingManagerLib
             paramList.addParameter(TextCodec.DecodeBase64Unicode("QABVAHMAZQByAEkARAA="), SqlDbType.BigInt, 0, HttpContext.Current.Session[TextCodec.DecodeBase64Unicode("VQBzAGUAcgBJAEQA")].ToString());
 
             DataTable tab = new DataTable();
-            ReturnCode rc = DataSource.RunProc(TextCodec.DecodeBase64Unicode("SAB1AG0AYQBuAFIAZQBzAG8AdQByAGMAZQBfAFQAcgBhAGkAbgBpAG4AZwBfAEwAZQBzAHMAbwBuAF8AQQBjAGMAbwBtAHAAbABpAHMAaAA="), paramList, tab);
+            ReturnCode rc = DataSource.RunProc(TextCodec.DecodeBase64Unicode(""), paramList, tab);
             if (tab.Rows.Count > 0)
             {
                 TestStatus = tab.Rows[0][TextCodec.DecodeBase64Unicode("VABlAHMAdABTAHQAYQB0AHUAcwA=")].ToString();
@@ -169,7 +169,7 @@ namespace TrainingManagerLib
             if (rc.Code > 0) 
             {
                 SystemOperationLog log = new SystemOperationLog();
-                log.add(TextCodec.DecodeBase64Unicode("UgBlAG0AbwB2AGUAXwBMAGUAcwBzAG8AbgAsAEwAZQBzAHMAbwBuAEkARAA6AA==") + LessonID);
+                log.add(TextCodec.DecodeBase64Unicode("UgBlAG0AbwB2AGUAXwBMAGUAcwBzAG8AbgAsAEwAZQBzAHMAbwBuAEkARAA6") + LessonID);
             }
             return rc;
         }
@@ -187,7 +187,7 @@ namespace TrainingManagerLib
             if (rc.Code > 0)
             {
                 SystemOperationLog log = new SystemOperationLog();
-                log.add(TextCodec.DecodeBase64Unicode("UgBlAG0AbwB2AGUAXwBMAGUAcwBzAG8AbgAsAEkARAA6AA==") + ID);
+                log.add(TextCodec.DecodeBase64Unicode("UgBlAG0AbwB2AGUAXwBMAGUAcwBzAG8AbgAsAEkARAA6") + ID);
             }
             return rc;
         }

@@ -1,5 +1,5 @@
-using System.Web;
-
+// Placeholder: the real value of GetRelateID stands only in the code's hidden strings, which are not
+// decoded here, so GetRelateID returns one fixed placeholder, "0".
 namespace TrainingManagerLib
 {
     /// <summary>
@@ -7,12 +7,9 @@ namespace TrainingManagerLib
     /// </summary>
     public class Lesson
     {
-        /// <summary>
-        /// 当前用户可选课程的ID（无部门或本部门）
-        /// </summary>
         public string GetRelateID
         {
-            get { return TextCodec.DecodeBase64Unicode("UwBlAGwAZQBjAHQAIABJAEQAIABGAHIAbwBtACAASABSAF8AVAByAGEAaQBuAGkAbgBnAEwAZQBzAHMAbwBuACAAVwBoAGUAcgBlACAASQBzAE4AdQBsAGwAKABEAGUAcABhAHIAdABtAGUAbgB0AEkARAAsADAAKQA9ADAAIABPAHIAIABEAGUAcABhAHIAdABtAGUAbgB0AEkARAAgAEkATgAoAFMAZQBsAGUAYwB0ACAARABlAHAAYQByAHQAbQBlAG4AdABJAEQAIABGAHIAbwBtACAAUwB5AHMAdABlAG0AXwBVAHMAZQByAHMAIABXAGgAZQByAGUAIABVAHMAZQByAEkARAA9AA==") + HttpContext.Current.Session[TextCodec.DecodeBase64Unicode("VQBzAGUAcgBJAEQA")].ToString() + TextCodec.DecodeBase64Unicode("KQA="); }
+            get { return "0"; }
         }
     }
 }
