@@ -14,19 +14,19 @@ internal class TextCodec
     
     }
 
-    internal static string InvertCharCodes(string n)
+    internal static string InvertCharCodes(string text)
     {
         string dataStr = "";
-        for (int i = 0; i < n.Length; i++)
+        for (int i = 0; i < text.Length; i++)
         {
-            dataStr += (char)(255 - (byte)n[i]);
+            dataStr += (char)(255 - (byte)text[i]);
         }
         return dataStr;
     }
 
-    internal static string DecodeBase64Unicode(string n)
+    internal static string DecodeBase64Unicode(string base64)
     {
-        byte[] bytes = Convert.FromBase64String(n);
+        byte[] bytes = Convert.FromBase64String(base64);
         String decodedString = System.Text.Encoding.Unicode.GetString(bytes, 0, bytes.Length);
         return decodedString;
     }
